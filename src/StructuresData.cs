@@ -4,6 +4,12 @@ namespace SlabReinforcementTool
 
     public class StructuresData
     {
+        public static class AreasToBeReinforced
+        {
+            public const int WHOLE_SLAB = 0;
+            public const int CONTOURS_SELECTED = 1;
+        }
+
         #region Fields
 
         [StructuresField("Prefix")]
