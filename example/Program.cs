@@ -7,6 +7,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
+using Tekla.Structures.Dialog;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
@@ -20,10 +22,19 @@ namespace SlabReinforcementTool.Example
         {
             if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: Example.exe SLAB_FILE ATTRIBUTES_FILE");
+                Console.Error.WriteLine("usage: Example.exe SLAB_FILE ATTRIBUTES_FILE [--dialog]");
                 return 2;
             }
             Dictionary<string, string> values = ReadAttributes(File.ReadAllLines(args[1]));
+            if (args.Contains("--dialog"))
+            {
+                // The plug-in's dialog shows the file's values; OK or Apply hands the user's to the run.
+                foreach (KeyValuePair<string, string> value in values)
+                    PluginFormBase.Values[value.Key] = value.Value;
+                string dialog = typeof(SlabReinforcementMain).GetCustomAttribute<PluginUserInterfaceAttribute>().Description;
+                Application.Run((Form)Activator.CreateInstance(typeof(SlabReinforcementMain).Assembly.GetType(dialog)));
+                values = PluginFormBase.Values;
+            }
             Console.WriteLine("Run: " + Run(File.ReadAllLines(args[0]), values));
             foreach (ModelObject modelObject in Model.Objects)
                 Console.WriteLine(Describe(modelObject));

@@ -15,7 +15,7 @@ namespace SlabReinforcementTool.Tests
     /// <summary>Each job run as the example runs it, on a 6 m x 4 m slab 200 mm thick below its contour.</summary>
     public class JobTests
     {
-        private const string Slab = "CONTOUR 0,0,0 6000,0,0 6000,4000,0 0,4000,0|PROFILE PL200|DEPTH BEHIND 0|PICK 0,0,0 6000,0,0";
+        internal const string Slab = "CONTOUR 0,0,0 6000,0,0 6000,4000,0 0,4000,0|PROFILE PL200|DEPTH BEHIND 0|PICK 0,0,0 6000,0,0";
         private const string Opening = "|OPENING 2000,1950,0 2150,1950,0 2150,2100,0 2000,2100,0";
 
         private static bool Run(string attributes, string slab = Slab) =>
