@@ -72,12 +72,10 @@ namespace Tekla.Structures.Concrete
 
     public class SingleRebarToRebarGroupConverter
     {
-        private readonly RebarGroupConversionData m_Data;
         private readonly ArrayList m_SingleRebars;
 
         public SingleRebarToRebarGroupConverter(RebarGroupConversionData data, ArrayList singleRebars)
         {
-            m_Data = data;
             m_SingleRebars = singleRebars;
         }
 
@@ -243,6 +241,8 @@ namespace Tekla.Structures.Concrete
             m_Data = data;
         }
 
+        private double Lap => m_Data.SpliceType == 0 ? m_Data.LappingLength : 0;
+
         /// <summary>A splice for each two rebars (groups or single) whose bars meet, or lap, on one line.</summary>
         public bool SpliceRebarsIfNeeded(ArrayList rebarGroups, ArrayList ungroupedRebars, out ArrayList splices)
         {
@@ -254,7 +254,7 @@ namespace Tekla.Structures.Concrete
                         splices.Add(new RebarSplice(first, second)
                         {
                             Type = (RebarSplice.RebarSpliceTypeEnum)m_Data.SpliceType,
-                            LapLength = m_Data.SpliceType == 0 ? m_Data.LappingLength : 0,
+                            LapLength = Lap,
                             BarPositions = m_Data.BarPositions
                         });
             return splices.Count > 0;
@@ -268,7 +268,7 @@ namespace Tekla.Structures.Concrete
             double overlap = along.Dot(Bars.End(first) - Bars.Start(second));
             return Distance.PointToLine(Bars.Start(second), line) < Bars.EPSILON &&
                    Distance.PointToLine(Bars.End(second), line) < Bars.EPSILON && along.Dot(Bars.Along(second)) > 0 &&
-                   overlap > -Bars.EPSILON && overlap < (m_Data.SpliceType == 0 ? m_Data.LappingLength : 0) + Bars.EPSILON;
+                   overlap > -Bars.EPSILON && overlap < Lap + Bars.EPSILON;
         }
     }
 }

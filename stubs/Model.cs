@@ -132,9 +132,8 @@ namespace Tekla.Structures.Model
         {
             ArrayList points = new ArrayList();
             Vector d = new Vector(p2 - p1);
-            foreach (double z in new[] { m_Bottom, m_Top })
-                if (Math.Abs(d.Z) > EPSILON && OnFace(p1 + d * ((z - p1.Z) / d.Z)))
-                    points.Add(p1 + d * ((z - p1.Z) / d.Z));
+            if (Math.Abs(d.Z) > EPSILON)
+                points.AddRange(new[] { m_Bottom, m_Top }.Select(z => p1 + d * ((z - p1.Z) / d.Z)).Where(OnFace).ToList());
 
             foreach (List<Point> outline in Outlines)
                 for (int i = 0; i < outline.Count; i++)

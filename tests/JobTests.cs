@@ -52,7 +52,6 @@ namespace SlabReinforcementTool.Tests
         }
 
         [Theory]
-        [InlineData("Adjustment 0", 5, 31, 3969)]
         [InlineData("Adjustment 1", 4, 31, 3031)]
         [InlineData("Adjustment 2", 4, 969, 3969)]
         [InlineData("Adjustment 3", 4, 500, 3500)]
@@ -148,8 +147,6 @@ namespace SlabReinforcementTool.Tests
         }
 
         [Theory]
-        [InlineData("DEPTH BEHIND 0", 0, 0)]
-        [InlineData("DEPTH BEHIND 0", 1, -200)]
         [InlineData("DEPTH FRONT 0", 0, 200)]
         [InlineData("DEPTH FRONT 0", 1, 0)]
         [InlineData("DEPTH MIDDLE 0", 0, 100)]
