@@ -139,8 +139,8 @@ namespace Tekla.Structures.Model
                                         i => -(double)OnPlaneOffsets[points.Count]));
 
             ArrayList bars = new ArrayList();
-            double spacing = (double)LongitudinalDistances[0];
-            for (double y = covered.Max(p => p.Y) - LeftOverhangCross; y >= covered.Min(p => p.Y) - EPSILON; y -= spacing)
+            double spacing = (double)LongitudinalDistances[0], farSide = covered.Min(p => p.Y);
+            for (double y = covered.Max(p => p.Y) - LeftOverhangCross; y >= farSide - EPSILON; y -= spacing)
             {
                 foreach (double[] bar in Clip(covered, openings, y))
                     bars.Add(new RebarGeometry(new ArrayList { origin + along * bar[0] + left * y, origin + along * bar[1] + left * y }));
