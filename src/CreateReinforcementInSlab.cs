@@ -517,7 +517,7 @@ namespace SlabReinforcementTool
         {
             bool Success = false;
             double Cross1 = 0;
-            double Cross2 = 0;
+            double Cross2 = double.MaxValue;
             double LeftCover, RightCover;
             Vector Vector = null;
             bool FirstCrossDetermined = false;
@@ -543,11 +543,11 @@ namespace SlabReinforcementTool
                         Vector = CrossingVector;
                     }
 
-                    if (Vector != null && ((!FirstCrossDetermined && (Distance < Cross2) && Vector.Dot(CrossingVector) > 0) ||
-                                          ((!FirstCrossDetermined || (Distance > Cross2)) && Vector.Dot(CrossingVector) < 0)))
+                    if ((!FirstCrossDetermined && (Distance < Cross2) && (Vector == null || Vector.Dot(CrossingVector) >= 0)) ||
+                        (Vector != null && (!FirstCrossDetermined || (Distance > Cross2)) && Vector.Dot(CrossingVector) < 0))
                     {
                         Cross2 = Distance;
-                        if (Vector.Dot(CrossingVector) < 0) 
+                        if (Vector != null && Vector.Dot(CrossingVector) < 0) 
                             FirstCrossDetermined = true;
                     }
                 }

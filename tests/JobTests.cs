@@ -87,10 +87,12 @@ namespace SlabReinforcementTool.Tests
             Assert.Equal(atSecondPoint, (startsAtFirstPoint ? group.EndHook : group.StartHook).ToString());
         }
 
-        [Fact]
-        public void ReinforcesThePickedPolygonOnly()
+        [Theory]
+        [InlineData("PICK 500,500,0 5500,500,0")]
+        [InlineData("PICK 0,100,0 6000,100,0")]
+        public void ReinforcesThePickedPolygonOnly(string directionPoints)
         {
-            string slab = Slab.Replace("PICK 0,0,0 6000,0,0", "PICK 500,500,0 5500,500,0|PICK 500,500,0 5500,500,0 5500,3500,0 500,3500,0");
+            string slab = Slab.Replace("PICK 0,0,0 6000,0,0", directionPoints + "|PICK 500,500,0 5500,500,0 5500,3500,0 500,3500,0");
             Assert.True(Run("Area 1", slab));
             List<Point[]> bars = Bars();
             Assert.Equal(new double[] { 4, 531, 3469, 4950 }, new[] { bars.Count, bars[0][0].Y, bars[3][0].Y, Lengths(bars)[0] });
