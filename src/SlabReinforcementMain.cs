@@ -47,7 +47,7 @@ namespace SlabReinforcementTool
             InputDefinition localAxisPoints = new InputDefinition(localAxisPositions);
             definition.Add(localAxisPoints);
 
-            if (m_Data.Area == 1)
+            if (m_Data.Area == StructuresData.AreasToBeReinforced.CONTOURS_SELECTED)
             {
                 Picker reinforcementsPositions = new Picker();
                 ArrayList polyPositions = reinforcementsPositions.PickPoints(Picker.PickPointEnum.PICK_POLYGON,
@@ -89,7 +89,7 @@ namespace SlabReinforcementTool
                 // Get picked point list.
                 reinforcementPath = input[1].GetInput() as ArrayList;
 
-                if (m_Data.Area == 1 && input.Count == 3)
+                if (m_Data.Area == StructuresData.AreasToBeReinforced.CONTOURS_SELECTED && input.Count == 3)
                 {
                     areaPath = input[2].GetInput() as ArrayList;
                 }
@@ -198,7 +198,7 @@ namespace SlabReinforcementTool
                     m_Data.Adjustment = 0;
 
                 if (IsDefaultValue(m_Data.Area))
-                    m_Data.Area = 0;
+                    m_Data.Area = StructuresData.AreasToBeReinforced.WHOLE_SLAB;
 
                 if (IsDefaultValue(m_Data.StartHook))
                     m_Data.StartHook = 0;
@@ -309,7 +309,7 @@ namespace SlabReinforcementTool
                     m_Data.Adjustment = 0;
 
                 if (IsDefaultValue(m_Data.Area))
-                    m_Data.Area = 0;
+                    m_Data.Area = StructuresData.AreasToBeReinforced.WHOLE_SLAB;
 
                 if (IsDefaultValue(m_Data.StartHook))
                     m_Data.StartHook = 0;
