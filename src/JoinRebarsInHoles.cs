@@ -85,7 +85,7 @@ namespace SlabReinforcementTool
             if (InLineRebars.Count > 1)
             {
                 int firstRebarIndex = 0;
-                int irregularPointIndex = -1;
+                int lastRebarIndex = -1;
 
                 ArrayList separationPoints;
                 GetSeparationPoints(InLineRebars, out separationPoints);
@@ -97,21 +97,21 @@ namespace SlabReinforcementTool
                 {
                     // Continue the iteration with the next rebar
                     // because the current one has been previously joint to another.
-                    if (firstRebarIndex <= irregularPointIndex)
+                    if (firstRebarIndex <= lastRebarIndex)
                         continue;
 
                     if (rebarsToJoin.Contains(firstRebarIndex))
                     {
                         SingleRebar joinedRebar;
-                        irregularPointIndex = firstRebarIndex + 1;
+                        lastRebarIndex = firstRebarIndex + 1;
 
                         // Continue the loop while the next surface point belongs to the same rebar group.
-                        while (rebarsToJoin.Contains(irregularPointIndex))
-                            irregularPointIndex++;
+                        while (rebarsToJoin.Contains(lastRebarIndex))
+                            lastRebarIndex++;
 
                         // Join rebars.
                         if (JoinTwoLineRebars(InLineRebars[firstRebarIndex] as SingleRebar,
-                                              InLineRebars[irregularPointIndex] as SingleRebar, out joinedRebar))
+                                              InLineRebars[lastRebarIndex] as SingleRebar, out joinedRebar))
                             JoinedLineRebars.Add(joinedRebar);
                     }
                     else
@@ -190,10 +190,10 @@ namespace SlabReinforcementTool
             bool success = false;
             SeparationPoints = new ArrayList();
 
-            foreach (SingleRebar inLineRebars in InLineRebars)
+            foreach (SingleRebar inLineRebar in InLineRebars)
             {
-                SeparationPoints.Add(inLineRebars.Polygon.Points[0]);
-                SeparationPoints.Add(inLineRebars.Polygon.Points[1]);
+                SeparationPoints.Add(inLineRebar.Polygon.Points[0]);
+                SeparationPoints.Add(inLineRebar.Polygon.Points[1]);
             }
 
             success = true;
@@ -235,12 +235,12 @@ namespace SlabReinforcementTool
 
             if (InLineRebars.Count > 1)
             {
-                SingleRebar initPoint = InLineRebars[0] as SingleRebar;
-                SingleRebar secondPoint = InLineRebars[1] as SingleRebar;
+                SingleRebar firstRebar = InLineRebars[0] as SingleRebar;
+                SingleRebar secondRebar = InLineRebars[1] as SingleRebar;
 
-                if (initPoint != null && secondPoint != null &&
-                    Distance.PointToPoint(initPoint.Polygon.Points[0] as Point, secondPoint.Polygon.Points[0] as Point) <
-                    Distance.PointToPoint(initPoint.Polygon.Points[1] as Point, secondPoint.Polygon.Points[0] as Point))
+                if (firstRebar != null && secondRebar != null &&
+                    Distance.PointToPoint(firstRebar.Polygon.Points[0] as Point, secondRebar.Polygon.Points[0] as Point) <
+                    Distance.PointToPoint(firstRebar.Polygon.Points[1] as Point, secondRebar.Polygon.Points[0] as Point))
                 {
                     InLineRebars.Reverse();
                 }
